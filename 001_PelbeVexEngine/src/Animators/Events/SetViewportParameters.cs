@@ -1,0 +1,198 @@
+using System;
+using System.Xml;
+using System.Xml.XPath;
+
+using OgreDotNet;
+using MathLib;
+
+using PelbeVex.Engine.Elements.Scene;
+using Viewport = PelbeVex.Engine.Elements.Scene.Viewport;
+using Camera = PelbeVex.Engine.Elements.Scene.Camera;
+
+namespace PelbeVex.Engine.Animators.Events
+{
+    /// <summary>
+    /// This events changes viewports camera and overlay properties.
+    /// </summary>
+    public class SetViewportParameters : Event
+    {
+
+        /// <summary>
+        /// Names are read from XML by the factory and resolved to elements only in LinkingStage,
+        /// once all script elements exist.
+        /// </summary>
+        string viewportElementName = "";
+        string cameraElementName = "";
+        /// <summary>
+        /// Only applied when the script gave "overlaysenabled"; the default of true is otherwise
+        /// never pushed to the viewport.
+        /// </summary>
+        bool OverlaysEnable = true;
+
+        Viewport viewportElement;
+        Camera cameraElement;
+
+        //They are used for setting viewport options
+        string[] hideGroupElementNames;
+        /// <summary>
+        /// These arrays stay null when the matching show or hide block is absent, so SetOptions can
+        /// receive nulls for one side.
+        /// </summary>
+        string[] hideOverlayElementNames;
+        string[] showGroupElementNames;
+        string[] showOverlayElementNames;
+        /// <summary>
+        /// Flags record which optional settings the script supplied, so only those are applied and
+        /// the viewport keeps its current state for the rest.
+        /// </summary>
+        bool hasHide, hasShow, hasOverlayEnabledOpt;
+
+
+        public SetViewportParameters() : base()
+        {
+        }
+
+        /// <summary>
+        /// Viewport that will be affected by the event
+        /// </summary>
+        public Viewport ViewportElement
+        {
+            get { return viewportElement; }
+        }
+
+        /// <summary>
+        /// Camera used to render viewport
+        /// </summary>
+        public Camera CameraElement
+        {
+            get { return cameraElement; }
+        }
+
+        protected override void LinkingStage(DemoScript demoScript)
+        {
+            viewportElement = (Viewport)demoScript.GetElement(viewportElementName);
+            // An empty or absent camera name is expected here; AnimateFrame skips the camera
+            // change when the lookup yields null.
+            cameraElement = (Camera)demoScript.GetElement(cameraElementName);
+        }
+
+        protected override void AnimateFrame(float SequenceTime, float AnimatorTime, Root ogreRoot, SceneManager ogreSceneMgr)
+        {
+            // Show and hide lists go through one call, so if only one block was given the other
+            // pair of arrays is passed as null.
+            if (hasHide || hasShow)
+            {
+                viewportElement.SetOptions(hideGroupElementNames, hideOverlayElementNames, showGroupElementNames, showOverlayElementNames);
+            }
+
+            if (hasOverlayEnabledOpt)
+            {
+                viewportElement.SetOverlaysEnabled(OverlaysEnable);
+            }
+
+            // Camera is swapped last, after overlay visibility and enabling have been set on the
+            // same viewport.
+            if (cameraElement != null)
+            {
+                viewportElement.SetCamera(cameraElement);
+            }
+
+
+        }
+
+        /// <summary>
+        /// Factory class.Used when reading configuration file 
+        /// </summary>
+        public class SetViewportParametersFactory : EventFactory
+        {
+            public override Animator CreateAnimator(XmlNode xmlData)
+            {
+
+                SetViewportParameters instance = new SetViewportParameters();
+
+                LoadEventProperties(xmlData, instance);
+
+                instance.viewportElementName = XmlUtils.GetParameter("viewport", xmlData);
+                instance.cameraElementName = XmlUtils.GetParameter("camera", xmlData);
+
+
+                if (XmlUtils.ParameterExists("overlaysenabled", xmlData))
+                {
+                    instance.hasOverlayEnabledOpt = true;
+                    // Boolean.Parse accepts only "true" or "false" in any letter case and throws a
+                    // FormatException on anything else.
+                    instance.OverlaysEnable = Boolean.Parse(XmlUtils.GetParameter("overlaysenabled", xmlData));
+                }
+
+                if (XmlUtils.ParameterExists("show", xmlData))
+                {
+                    instance.hasShow = true;
+
+                    // The lists are read from the first "show" child element; any further "show"
+                    // elements are ignored.
+                    XmlNode showNodeList = xmlData.SelectSingleNode("child::show");
+
+                    XmlNodeList showOverlayNodeLis = showNodeList.SelectNodes("child::overlay");
+
+                    // Arrays are sized from the node count, so an empty "show" block yields
+                    // zero-length arrays rather than null.
+                    instance.showOverlayElementNames = new string[showOverlayNodeLis.Count];
+                    int j = 0;
+                    foreach (XmlNode xmlNode1 in showOverlayNodeLis)
+                    {
+                        instance.showOverlayElementNames[j] = xmlNode1.InnerText;
+                        j++;
+                    }
+
+                    showOverlayNodeLis = showNodeList.SelectNodes("child::group");
+                    instance.showGroupElementNames = new string[showOverlayNodeLis.Count];
+                    j = 0;
+                    foreach (XmlNode xmlNode1 in showOverlayNodeLis)
+                    {
+                        instance.showGroupElementNames[j] = xmlNode1.InnerText;
+                        j++;
+                    }
+                }
+
+                if (XmlUtils.ParameterExists("hide", xmlData))
+                {
+                    instance.hasHide = true;
+
+                    // Same layout as "show": only the first "hide" child is read, with overlay and
+                    // group names taken from its inner text.
+                    XmlNode hideNodeList = xmlData.SelectSingleNode("child::hide");
+
+                    XmlNodeList hideOverlayNodeLis = hideNodeList.SelectNodes("child::overlay");
+
+                    instance.hideOverlayElementNames = new string[hideOverlayNodeLis.Count];
+                    int j = 0;
+                    foreach (XmlNode xmlNode1 in hideOverlayNodeLis)
+                    {
+                        instance.hideOverlayElementNames[j] = xmlNode1.InnerText;
+                        j++;
+                    }
+
+                    hideOverlayNodeLis = hideNodeList.SelectNodes("child::group");
+                    instance.hideGroupElementNames = new string[hideOverlayNodeLis.Count];
+
+                    j = 0;
+
+                    foreach (XmlNode xmlNode1 in hideOverlayNodeLis)
+                    {
+                        instance.hideGroupElementNames[j] = xmlNode1.InnerText;
+                        j++;
+                    }
+                }
+
+                return instance;
+            }
+
+            public override string GetAnimatorTagName()
+            {
+                return ("setviewportparameters");
+            }
+        }
+
+       
+    }
+}
