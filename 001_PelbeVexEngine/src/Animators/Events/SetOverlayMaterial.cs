@@ -1,5 +1,5 @@
 using System.Xml;
-using MathLib;
+using Math3D;
 using OgreDotNet;
 using PelbeVex.Engine.Elements.Demo;
 using PelbeVex.Engine.Elements.Resource;

@@ -3,7 +3,7 @@ using System.Xml;
 using System.Xml.XPath;
 
 using OgreDotNet;
-using MathLib;
+using Math3D;
 
 using PelbeVex.Engine.Elements.Scene;
 using Viewport = PelbeVex.Engine.Elements.Scene.Viewport;

@@ -1,0 +1,59 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DemoEngine;
+using PelbeVex.Engine;
+using Un4seen.Bass;
+using Xunit;
+
+namespace Tests
+{
+    public class DemoStartTests
+    {
+        [Fact]
+        public void ProgramPlaysTheScriptUntilEnddemoAndClosesItsWindow()
+        {
+            using (new WorkFolder("bin"))
+            {
+                File.WriteAllText("../demoscript.xml",
+                    File.ReadAllText(Path.Combine(Demo.ProgramFolder, "demoscript.xml")).Replace("begintime=\"5\"", "begintime=\"0.3\""));
+                File.Copy(Path.Combine(Demo.ProgramFolder, "music.ogg"), "../music.ogg");
+                File.Copy(Path.Combine(Demo.ProgramFolder, "resources.cfg"), "resources.cfg");
+
+                Form1 form = new Form1();
+                Application.Run(form);
+
+                Assert.True(form.IsDisposed);
+                string[] log = File.ReadAllLines("Ogre.log");
+                Assert.True(long.Parse(log[0].Split(' ')[1]) > 1);
+                Assert.Contains("background=(32, 64, 128)", OgreLog.Line(log, "viewport", "OgreWindow"));
+                Assert.StartsWith("DemoEngine log", File.ReadAllLines("DemoEngine.log")[0]);
+            }
+        }
+
+        [Fact]
+        public void OggPlayerPlaysAnOggFileAndReportsAMissingOneWithoutStopping()
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                OggPlayer player = new OggPlayer();
+                player.PlayFile(0, Path.Combine(Demo.ProgramFolder, "music.ogg"));
+                Assert.Equal((int)BASSErrorCode.BASS_OK, Bass.BASS_ErrorGetCode());
+                player.Stop();
+                Assert.DoesNotContain("BASS_ERROR", output.ToString());
+
+                player.PlayFile(0, "missing.ogg");
+                player.Stop();
+                Assert.Contains("BASS_ERROR_FILEOPEN", output.ToString());
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+    }
+}

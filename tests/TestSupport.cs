@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using PelbeVex;
+using Xunit;
+
+// The programs' singletons and the stand-in's Ogre.log are shared: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// A fresh folder made the working directory for one test, as the programs read and write
+    /// their files there.
+    /// </summary>
+    internal sealed class WorkFolder : IDisposable
+    {
+        private readonly string previous = Environment.CurrentDirectory;
+        public readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
+
+        public WorkFolder(string subfolder = "")
+        {
+            Directory.CreateDirectory(System.IO.Path.Combine(Path, subfolder));
+            Environment.CurrentDirectory = System.IO.Path.Combine(Path, subfolder);
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = previous;
+            Directory.Delete(Path, true);
+        }
+    }
+
+    internal static class OgreLog
+    {
+        /// <summary>
+        /// The line Ogre.log holds for the object of that kind and name.
+        /// </summary>
+        public static string Line(string[] log, string kind, string name)
+        {
+            string line = log.FirstOrDefault(l => l.StartsWith(kind + " '" + name + "'"));
+            Assert.True(line != null, "Ogre.log has no " + kind + " '" + name + "'");
+            return line;
+        }
+    }
+
+    internal static class Demo
+    {
+        public static readonly string ProgramFolder = System.IO.Path.GetFullPath(System.IO.Path.Combine(
+            AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "001_PelbeVexEngine"));
+
+        /// <summary>
+        /// Plays a script as the program does, from a bin folder under the script's folder, with
+        /// the program's resources.cfg, and gives back Ogre.log.
+        /// </summary>
+        public static string[] Run(string script, string materialScript = null)
+        {
+            using (new WorkFolder("bin"))
+            {
+                File.WriteAllText("../demoscript.xml", script);
+                File.Copy(System.IO.Path.Combine(ProgramFolder, "resources.cfg"), "resources.cfg");
+                if (materialScript != null)
+                {
+                    File.WriteAllText("../test.material", materialScript);
+                }
+                using (Form form = new Form())
+                {
+                    form.Show();
+                    DemoApplication.Instance.Start(form.Handle.ToInt32());
+                    DemoApplication.Instance.Dispose();
+                }
+                return File.ReadAllLines("Ogre.log");
+            }
+        }
+    }
+}
