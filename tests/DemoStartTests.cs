@@ -11,25 +11,47 @@ namespace Tests
 {
     public class DemoStartTests
     {
-        [Fact]
-        public void ProgramPlaysTheScriptUntilEnddemoAndClosesItsWindow()
+        /// <summary>
+        /// Runs Form1 as Program does, on the shipped script and music with enddemo at the given
+        /// time, and gives back Ogre.log once the window has closed.
+        /// </summary>
+        private static string[] RunProgram(string enddemo, Action<Form1> whileShown)
         {
             using (new WorkFolder("bin"))
             {
                 File.WriteAllText("../demoscript.xml",
-                    File.ReadAllText(Path.Combine(Demo.ProgramFolder, "demoscript.xml")).Replace("begintime=\"5\"", "begintime=\"0.3\""));
+                    File.ReadAllText(Path.Combine(Demo.ProgramFolder, "demoscript.xml")).Replace("begintime=\"5\"", "begintime=\"" + enddemo + "\""));
                 File.Copy(Path.Combine(Demo.ProgramFolder, "music.ogg"), "../music.ogg");
                 File.Copy(Path.Combine(Demo.ProgramFolder, "resources.cfg"), "resources.cfg");
 
                 Form1 form = new Form1();
+                whileShown(form);
                 Application.Run(form);
 
                 Assert.True(form.IsDisposed);
-                string[] log = File.ReadAllLines("Ogre.log");
-                Assert.True(long.Parse(log[0].Split(' ')[1]) > 1);
-                Assert.Contains("background=(32, 64, 128)", OgreLog.Line(log, "viewport", "OgreWindow"));
                 Assert.StartsWith("DemoEngine log", File.ReadAllLines("DemoEngine.log")[0]);
+                return File.ReadAllLines("Ogre.log");
             }
+        }
+
+        [Fact]
+        public void ProgramPlaysTheScriptUntilEnddemoAndClosesItsWindow()
+        {
+            string[] log = RunProgram("0.3", form => { });
+            Assert.True(long.Parse(log[0].Split(' ')[1]) > 1);
+            Assert.Contains("background=(32, 64, 128)", OgreLog.Line(log, "viewport", "OgreWindow"));
+        }
+
+        [Fact]
+        public void ClosingTheWindowEndsTheDemo()
+        {
+            RunProgram("600", form =>
+            {
+                Timer timer = new Timer();
+                timer.Interval = 300;
+                timer.Tick += (sender, e) => { timer.Stop(); form.Close(); };
+                timer.Start();
+            });
         }
 
         [Fact]

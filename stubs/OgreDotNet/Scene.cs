@@ -279,7 +279,7 @@ namespace OgreDotNet
 
         internal override string Describe()
         {
-            return String.Format("camera {0} visible={1} tracking={2}", OgreLogWriter.Quote(name), visible,
+            return String.Format("camera {0} visible={1} orientation={2} tracking={3}", OgreLogWriter.Quote(name), visible, orientation,
                 trackedNode == null ? "none" : OgreLogWriter.Quote(trackedNode.name));
         }
     }
