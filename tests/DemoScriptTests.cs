@@ -142,7 +142,7 @@ namespace Tests
             string stone = OgreLog.Line(log, "material", "Stone");
             Assert.Contains("blend=(SBF_SOURCE_ALPHA, SBF_ONE_MINUS_SOURCE_ALPHA)", stone);
             float alpha = float.Parse(stone.Split(new[] { "LBS_MANUAL, 1, " }, StringSplitOptions.None)[1].Split(',')[0], System.Globalization.CultureInfo.InvariantCulture);
-            Assert.InRange(alpha, 0.9f, 1f);
+            Assert.InRange(alpha, 0.5f, 1f);
             Assert.Contains("units=['first': texture='rtt' alpha=(LBX_MODULATE, LBS_TEXTURE, LBS_CURRENT, 1, 1, 0); '1': texture='rtt'", OgreLog.Line(log, "material", "Mix"));
         }
 

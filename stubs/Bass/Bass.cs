@@ -10,14 +10,12 @@ namespace Un4seen.Bass
     [Flags]
     public enum BASSInit
     {
-        BASS_DEVICE_DEFAULT = 0,
         BASS_DEVICE_LATENCY = 256
     }
 
     [Flags]
     public enum BASSStream
     {
-        BASS_DEFAULT = 0,
         BASS_SAMPLE_FLOAT = 256,
         BASS_SAMPLE_SOFTWARE = 16
     }

@@ -10,9 +10,6 @@ namespace OgreDotNet
     {
         public enum Usage
         {
-            HBU_STATIC = 1,
-            HBU_DYNAMIC = 2,
-            HBU_WRITE_ONLY = 4,
             HBU_STATIC_WRITE_ONLY = 5,
             HBU_DYNAMIC_WRITE_ONLY = 6
         }

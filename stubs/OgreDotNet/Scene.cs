@@ -939,25 +939,17 @@ namespace OgreDotNet
 
     public enum SceneType
     {
-        ST_GENERIC = 1,
-        ST_EXTERIOR_CLOSE = 2,
-        ST_EXTERIOR_FAR = 4,
-        ST_EXTERIOR_REAL_FAR = 8,
-        ST_INTERIOR = 16
+        ST_GENERIC = 1
     }
 
     public enum ShadowTechnique
     {
         SHADOWTYPE_NONE = 0x00,
-        SHADOWTYPE_STENCIL_MODULATIVE = 0x12,
-        SHADOWTYPE_STENCIL_ADDITIVE = 0x11,
-        SHADOWTYPE_TEXTURE_MODULATIVE = 0x22,
-        SHADOWTYPE_TEXTURE_ADDITIVE = 0x21
+        SHADOWTYPE_STENCIL_MODULATIVE = 0x12
     }
 
     public enum RenderQueueGroupID
     {
-        RENDER_QUEUE_BACKGROUND = 0,
         RENDER_QUEUE_MAIN = 50,
         RENDER_QUEUE_OVERLAY = 100
     }
