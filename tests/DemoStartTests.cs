@@ -19,10 +19,8 @@ namespace Tests
         {
             using (new WorkFolder("bin"))
             {
-                File.WriteAllText("../demoscript.xml",
-                    File.ReadAllText(Path.Combine(Demo.ProgramFolder, "demoscript.xml")).Replace("begintime=\"5\"", "begintime=\"" + enddemo + "\""));
+                Demo.LayOut(File.ReadAllText(Path.Combine(Demo.ProgramFolder, "demoscript.xml")).Replace("begintime=\"5\"", "begintime=\"" + enddemo + "\""));
                 File.Copy(Path.Combine(Demo.ProgramFolder, "music.ogg"), "../music.ogg");
-                File.Copy(Path.Combine(Demo.ProgramFolder, "resources.cfg"), "resources.cfg");
 
                 Form1 form = new Form1();
                 whileShown(form);

@@ -11,7 +11,7 @@ namespace Tests
 {
     public class InfodirTests
     {
-        private static readonly string ProgramFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "002_infodir"));
+        private static readonly string ProgramFolder = WorkFolder.ProgramFolder("002_infodir");
 
         /// <summary>
         /// Opens the window as Program does, with the program's resources, lets the test use it,

@@ -25,6 +25,14 @@ namespace Tests
             Environment.CurrentDirectory = System.IO.Path.Combine(Path, subfolder);
         }
 
+        /// <summary>
+        /// A program's folder in the checkout.
+        /// </summary>
+        public static string ProgramFolder(string name)
+        {
+            return System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", name));
+        }
+
         public void Dispose()
         {
             Environment.CurrentDirectory = previous;
@@ -47,8 +55,17 @@ namespace Tests
 
     internal static class Demo
     {
-        public static readonly string ProgramFolder = System.IO.Path.GetFullPath(System.IO.Path.Combine(
-            AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "001_PelbeVexEngine"));
+        public static readonly string ProgramFolder = WorkFolder.ProgramFolder("001_PelbeVexEngine");
+
+        /// <summary>
+        /// Lays a script out as the program finds it from its bin folder, the working directory:
+        /// at ../demoscript.xml, with the program's resources.cfg beside the program.
+        /// </summary>
+        public static void LayOut(string script)
+        {
+            File.WriteAllText("../demoscript.xml", script);
+            File.Copy(System.IO.Path.Combine(ProgramFolder, "resources.cfg"), "resources.cfg");
+        }
 
         /// <summary>
         /// Plays a script as the program does, from a bin folder under the script's folder, with
@@ -58,8 +75,7 @@ namespace Tests
         {
             using (new WorkFolder("bin"))
             {
-                File.WriteAllText("../demoscript.xml", script);
-                File.Copy(System.IO.Path.Combine(ProgramFolder, "resources.cfg"), "resources.cfg");
+                LayOut(script);
                 if (materialScript != null)
                 {
                     File.WriteAllText("../test.material", materialScript);
