@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using PelbeVex.Engine;
 using PelbeVex.Engine.Elements;
 using Xunit;
@@ -210,6 +212,52 @@ namespace Tests
             Assert.Contains("fog=FOG_NONE", scene);
             Assert.Contains("skybox=False", scene);
             Assert.Contains("tracking=none", OgreLog.Line(log, "camera", "cam"));
+        }
+
+        [Fact]
+        public void ViewportParametersWithOnlyAShowBlockShowItAndTakeTheCamera()
+        {
+            string[] log = Demo.Run(Script(
+                "<camera id='cam2'><position x='5' y='0' z='0'/></camera><mesh id='plain'><filename>plain.mesh</filename></mesh>" + Group("g") + Entity("e", "g"),
+                "<setviewportparameters begintime='0.1'><viewport>viewport_screen</viewport><camera>cam2</camera><show><group>g</group></show></setviewportparameters>"));
+
+            Assert.Contains("visible=True", OgreLog.Line(log, "entity", "e"));
+            Assert.Contains("camera='cam2'", OgreLog.Line(log, "viewport", "OgreWindow"));
+        }
+
+        [Fact]
+        public void ViewportParametersWithAnEmptyCameraKeepTheViewportsCamera()
+        {
+            string[] log;
+            // A failed lookup shows a MessageBox; closing it lets the test fail instead of waiting.
+            using (Timer closer = new Timer { Interval = 1000 })
+            {
+                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(form => form.Close());
+                closer.Start();
+                log = Demo.Run(Script("",
+                    "<setviewportparameters begintime='0.1'><viewport>viewport_screen</viewport><camera/><overlaysenabled>false</overlaysenabled></setviewportparameters>"));
+            }
+
+            Assert.Contains("camera='cam' background=(10, 20, 30) clear=True overlays=False", OgreLog.Line(log, "viewport", "OgreWindow"));
+        }
+
+        [Fact]
+        public void FogNumbersReadTheSameInAnyLocale()
+        {
+            CultureInfo previous = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            string[] log;
+            try
+            {
+                log = Demo.Run(Script("",
+                    "<setfog begintime='0'><ambient r='1' g='2' b='3'/><linearstart>2.5</linearstart><linearend>50</linearend><density>0.2</density></setfog>"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = previous;
+            }
+
+            Assert.Contains("fog=FOG_LINEAR fogcolour=(1, 2, 3) fogdensity=0.2 fogstart=2.5 fogend=50", OgreLog.Line(log, "scenemanager", "ExampleSMInstance"));
         }
 
         [Fact]

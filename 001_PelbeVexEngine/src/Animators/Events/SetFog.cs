@@ -30,9 +30,9 @@ namespace PelbeVex.Engine.Animators.Events
 
                 // These three are read unconditionally, so they are required even when fog is off,
                 // and overwrite the field defaults.
-                sf.linearEnd = float.Parse(XmlUtils.GetParameter("linearend", xmlData));
-                sf.linearStart = float.Parse(XmlUtils.GetParameter("linearstart", xmlData));
-                sf.density = float.Parse(XmlUtils.GetParameter("density", xmlData));
+                sf.linearEnd = XmlUtils.floatParse(XmlUtils.GetParameter("linearend", xmlData));
+                sf.linearStart = XmlUtils.floatParse(XmlUtils.GetParameter("linearstart", xmlData));
+                sf.density = XmlUtils.floatParse(XmlUtils.GetParameter("density", xmlData));
 
 	            return sf;
             } //CreateAnimator

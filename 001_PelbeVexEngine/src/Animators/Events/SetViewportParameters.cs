@@ -33,14 +33,14 @@ namespace PelbeVex.Engine.Animators.Events
         Camera cameraElement;
 
         //They are used for setting viewport options
-        string[] hideGroupElementNames;
+        string[] hideGroupElementNames = new string[0];
         /// <summary>
-        /// These arrays stay null when the matching show or hide block is absent, so SetOptions can
-        /// receive nulls for one side.
+        /// These arrays stay empty when the matching show or hide block is absent, so SetOptions
+        /// receives an empty list for that side.
         /// </summary>
-        string[] hideOverlayElementNames;
-        string[] showGroupElementNames;
-        string[] showOverlayElementNames;
+        string[] hideOverlayElementNames = new string[0];
+        string[] showGroupElementNames = new string[0];
+        string[] showOverlayElementNames = new string[0];
         /// <summary>
         /// Flags record which optional settings the script supplied, so only those are applied and
         /// the viewport keeps its current state for the rest.
@@ -71,15 +71,16 @@ namespace PelbeVex.Engine.Animators.Events
         protected override void LinkingStage(DemoScript demoScript)
         {
             viewportElement = (Viewport)demoScript.GetElement(viewportElementName);
-            // An empty or absent camera name is expected here; AnimateFrame skips the camera
-            // change when the lookup yields null.
-            cameraElement = (Camera)demoScript.GetElement(cameraElementName);
+            // An empty camera name keeps the viewport's camera; AnimateFrame skips the camera
+            // change when cameraElement stays null.
+            if (cameraElementName != "")
+                cameraElement = (Camera)demoScript.GetElement(cameraElementName);
         }
 
         protected override void AnimateFrame(float SequenceTime, float AnimatorTime, Root ogreRoot, SceneManager ogreSceneMgr)
         {
             // Show and hide lists go through one call, so if only one block was given the other
-            // pair of arrays is passed as null.
+            // pair of arrays is passed empty.
             if (hasHide || hasShow)
             {
                 viewportElement.SetOptions(hideGroupElementNames, hideOverlayElementNames, showGroupElementNames, showOverlayElementNames);
