@@ -199,5 +199,51 @@ namespace Tests
             });
             Assert.Contains("material='diffuse_yellow' mesh='cylinder.mesh' lods=['diffuse_yellow', 'diffuse_yellow']", OgreLog.Line(log, "entity", "dir" + tree + "$0"));
         }
+
+        [Fact]
+        public void SelectionShowsTheWholePathWhereItHoldsDirAndBall()
+        {
+            Use((form, folder) =>
+            {
+                string odd = Path.Combine(Path.GetDirectoryName(folder), "redirect", "football");
+                Write(Path.Combine(odd, "a.txt"), 100);
+                Label selection = Find<Label>(form, "selectionLabel");
+                ShowFolder(form, odd);
+                ClickFirstStem(form);
+                Assert.Equal(odd, selection.Text);
+
+                // The folder's fruit, a unit sphere 2.9 units above its stem.
+                Find<RadioButton>(form, "selectFiles").Checked = true;
+                Mouse(form, "Up", MouseButtons.Left, form.renderWin.ClientSize.Width / 2, (int)(form.renderWin.ClientSize.Height * 0.32));
+                Assert.Equal(odd, selection.Text);
+            });
+        }
+
+        [Fact]
+        public void TheFirstClickPicksTheNearestBranch()
+        {
+            Use((form, folder) =>
+            {
+                // t's own 3000 bytes and its subfolder s's 1000 each get a stem centred 4 units up;
+                // t's is the larger, so nearer to the camera.
+                string t = Path.Combine(Path.GetDirectoryName(folder), "t");
+                Write(Path.Combine(t, "big.bin"), 3000);
+                Write(Path.Combine(t, "s", "small.bin"), 1000);
+                ShowFolder(form, t);
+                Mouse(form, "Up", MouseButtons.Left, form.renderWin.ClientSize.Width / 2, (int)(form.renderWin.ClientSize.Height * 0.35));
+                Assert.Equal(t, Find<Label>(form, "selectionLabel").Text);
+            });
+        }
+
+        [Fact]
+        public void ResetCameraAfterShowKeepsTheLightOnTheCamera()
+        {
+            string[] log = Use((form, folder) =>
+            {
+                ShowFolder(form, folder);
+                Find<Button>(form, "resetCamButton").PerformClick();
+            });
+            Assert.Contains("objects=['MainCamera', 'MainLight']", OgreLog.Line(log, "node", "Camera D Node"));
+        }
     }
 }

@@ -228,6 +228,9 @@ namespace infodir
 			mCamNodeD = mCamNodeC.CreateChildSceneNode("Camera D Node");
 			mCamNodeD.Translate(new Vector3(0,0,30));
 			mCamNodeD.AttachObject(mCamera);
+			// resetScene put the light on the old D node; destroying that node detached it.
+			if (!mLight.IsAttached())
+				mCamNodeD.AttachObject(mLight);
 			mCamera.LookAt = mCamNodeC.GetPosition();
 		}
 		/**
@@ -436,11 +439,9 @@ namespace infodir
 					Ray ray = mCamera.GetCameraToViewportRay
 						((float)e.X/(float)winsize.Width,(float)e.Y/(float)winsize.Height);
 					mRayQ.setRay (ray);
+					mRayQ.setSortByDistance(true);
 					RaySceneQueryResult result = mRayQ.execute();
 					RaySceneQueryResult.RaySceneQueryResultEnumerator itr = result.GetEnumerator();
-					// The sort flag is set after execute, so it only affects the next query, not
-					// this one.
-					mRayQ.setSortByDistance(true);
 				
 					while(itr.MoveNext()){
 						if(itr.Current.movable !=null){
@@ -454,9 +455,8 @@ namespace infodir
 								}
 								selected = mSceneManager.GetEntity(
 									itr.Current.movable.GetName().ToString());
-								// Replace removes every "dir" in the name, including any inside
-								// the folder name itself.
-								string dirname = itr.Current.movable.GetName().ToString().Replace("dir","");
+								// Drops only the leading "dir" that dtree put before the path.
+								string dirname = itr.Current.movable.GetName().ToString().Substring(3);
 								// Cuts at the last '$', which drops the counter that dtree added.
 								dirname = dirname.Remove(dirname.LastIndexOf('$'));
 								parentFrame.SetSelection(dirname);
@@ -477,7 +477,7 @@ namespace infodir
 									selected=mSceneManager.GetEntity
 										(itr.Current.movable.GetName().ToString());
 									parentFrame.SetSelection(
-										itr.Current.movable.GetName().ToString().Replace("ball",""));
+										itr.Current.movable.GetName().ToString().Substring(4));
 									selected.SetMaterialName("selected_fruit");
 									for(uint i=0;i<selected.getNumManualLodLevels();i++){
 										selected.getManualLodLevel(i).SetMaterialName("selected_fruit");

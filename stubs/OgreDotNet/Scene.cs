@@ -113,6 +113,11 @@ namespace OgreDotNet
             this.castShadows = castShadows;
         }
 
+        public bool IsAttached()
+        {
+            return parentNode != null;
+        }
+
         internal virtual string Describe()
         {
             return "";
