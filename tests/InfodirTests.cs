@@ -75,12 +75,20 @@ namespace Tests
         }
 
         /// <summary>
+        /// A left click in the middle column of the view, at that share of its height from the top.
+        /// </summary>
+        private static void ClickCentre(Form1 form, double fromTop)
+        {
+            Mouse(form, "Up", MouseButtons.Left, form.renderWin.ClientSize.Width / 2, (int)(form.renderWin.ClientSize.Height * fromTop));
+        }
+
+        /// <summary>
         /// A left click on the first stem: a unit cube at height 2, seen from the camera's start 30
         /// units from the origin and pitched down 30 degrees, a little above the middle.
         /// </summary>
         private static void ClickFirstStem(Form1 form)
         {
-            Mouse(form, "Up", MouseButtons.Left, form.renderWin.ClientSize.Width / 2, (int)(form.renderWin.ClientSize.Height * 0.425));
+            ClickCentre(form, 0.425);
         }
 
         private static string[] Entities(string[] log, string mesh)
@@ -214,7 +222,7 @@ namespace Tests
 
                 // The folder's fruit, a unit sphere 2.9 units above its stem.
                 Find<RadioButton>(form, "selectFiles").Checked = true;
-                Mouse(form, "Up", MouseButtons.Left, form.renderWin.ClientSize.Width / 2, (int)(form.renderWin.ClientSize.Height * 0.32));
+                ClickCentre(form, 0.32);
                 Assert.Equal(odd, selection.Text);
             });
         }
@@ -230,7 +238,7 @@ namespace Tests
                 Write(Path.Combine(t, "big.bin"), 3000);
                 Write(Path.Combine(t, "s", "small.bin"), 1000);
                 ShowFolder(form, t);
-                Mouse(form, "Up", MouseButtons.Left, form.renderWin.ClientSize.Width / 2, (int)(form.renderWin.ClientSize.Height * 0.35));
+                ClickCentre(form, 0.35);
                 Assert.Equal(t, Find<Label>(form, "selectionLabel").Text);
             });
         }
