@@ -137,13 +137,30 @@ namespace Tests
             {
                 tree = folder;
                 ShowFolder(form, folder);
+                ClickFirstStem(form);
                 ShowFolder(form, Path.Combine(folder, "big"));
+                // The selected stem went with the first tree.
+                Assert.Equal("none", Find<Label>(form, "selectionLabel").Text);
             });
 
             Assert.Single(Entities(log, "cylinder.mesh"));
             Assert.StartsWith("entity 'dir" + Path.Combine(tree, "big") + "$", Entities(log, "cylinder.mesh")[0]);
             Assert.Single(Entities(log, "cone.mesh"));
             Assert.Single(log, l => l.StartsWith("entity 'GroundEntity'"));
+        }
+
+        [Fact]
+        public void FolderOfEmptyFilesGivesEachPartTheShareNothing()
+        {
+            string[] log = Use((form, folder) =>
+            {
+                string empty = Path.Combine(Path.GetDirectoryName(folder), "empty");
+                Write(Path.Combine(empty, "e.txt"), 0);
+                Write(Path.Combine(empty, "inner", "f.txt"), 0);
+                ShowFolder(form, empty);
+            });
+            Assert.Equal(2, Entities(log, "cone.mesh").Length);
+            Assert.DoesNotContain(log, l => l.Contains("NaN"));
         }
 
         [Fact]

@@ -8,8 +8,8 @@ using Un4seen.Bass.Misc;
 namespace PelbeVex.Engine
 {
     /// <summary>
-    /// Wraps one BASS device and a single file stream; PlayFile initialises the device each time it
-    /// is called, and Stop frees the whole device.
+    /// Wraps one BASS device and a single file stream; PlayFile initialises the device unless an
+    /// earlier call already has, and Stop frees the whole device.
     /// </summary>
     internal class OggPlayer
     {
@@ -31,8 +31,10 @@ namespace PelbeVex.Engine
         private void Init(int handle)
         {
             // Device 1 is the first real output device, at 44100 Hz; the latency flag is what
-            // makes BASS_GetInfo report a latency figure at all.
-            if (Bass.BASS_Init(1, 44100, BASSInit.BASS_DEVICE_LATENCY, handle, null))
+            // makes BASS_GetInfo report a latency figure at all. A device left initialised by an
+            // earlier play is used as it is.
+            if (Bass.BASS_Init(1, 44100, BASSInit.BASS_DEVICE_LATENCY, handle, null) ||
+                Bass.BASS_ErrorGetCode() == (int)BASSErrorCode.BASS_ERROR_ALREADY)
             {
                 BASS_INFO info = new BASS_INFO();
                 Bass.BASS_GetInfo(info);

@@ -153,8 +153,7 @@ namespace infodir
 			mSceneManager.SetShadowTechnique (ShadowTechnique.SHADOWTYPE_STENCIL_MODULATIVE);
 			//Создание основания (если дерево бедное по размерам - основание будет резко обрезано, сделано для тени)
 			Plane plane1 = new Plane(Vector3.UnitY, 0);
-			// The same mesh name "ground" is created again in resetScene and relies on the earlier
-			// mesh being replaceable there.
+			// resetScene removes the mesh "ground" before it creates it again under the same name.
 			MeshManager.GetSingleton().CreatePlane("ground", ResourceGroupManager.DEFAULT_RESOURCE_GROUP_NAME, 
 			                                       plane1, 1500, 1500, 20, 20, true, 1, 5, 5, Vector3.UnitZ);
 			mPlane = mSceneManager.CreateEntity("GroundEntity", "ground");
@@ -239,6 +238,8 @@ namespace infodir
 		public void resetScene(){
 			//При первом запуске метод удаления сцены выдаст ошибку
 			//т.к. сзна просто не существует
+			// The selected entity is destroyed below, so the selection goes first.
+			unselect_all();
 			try{
 				// The exception is swallowed, so the nodes below are always rebuilt even when the
 				// removal fails.
@@ -259,6 +260,7 @@ namespace infodir
 			mCamera.LookAt = mCamNodeC.GetPosition();
 			//создание основания
 			Plane plane1 = new Plane(Vector3.UnitY, 0);
+			MeshManager.GetSingleton().Remove("ground");
 			MeshManager.GetSingleton().CreatePlane("ground", ResourceGroupManager.DEFAULT_RESOURCE_GROUP_NAME, 
 			                                       plane1, 1500, 1500, 20, 20, true, 1, 5, 5, Vector3.UnitZ);
 			mPlane = mSceneManager.CreateEntity("GroundEntity", "ground");
@@ -303,8 +305,9 @@ namespace infodir
 			foreach(i_file e in files){
 				totalsize += e.getSize();
 			}
-			// If files is empty the loop never runs; if every file has size zero, totalsize is 0
-			// and scale becomes NaN.
+			// Sizes are whole bytes, so only a folder of empty files changes here: each of them gets
+			// the share 0 that an empty file gets beside others. If files is empty the loop never runs.
+			totalsize = Math.Max(totalsize, 1);
 			foreach (i_file fil in files) {
 				vec = new Vector3 (0, 1, 0);
 				// yleft must stay in [-1, 1], or the square root gets a negative value and gives
@@ -397,6 +400,8 @@ namespace infodir
 				//расчет динамических коэффициентов
 				f1 = dirmax.Size;
 				f2 = dirmin.Size;
+				// As in phiball, parts of a folder that holds no bytes get the share 0.
+				totalSize = Math.Max(totalSize, 1);
 				//вызов рекурсии для каждой ("сверх-маленьких" объектов не существует,
 				//а для "сверх-больших" будет недостаточно памяти, т.к. под них
 				//генерируются ветви.

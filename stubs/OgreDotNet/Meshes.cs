@@ -98,6 +98,14 @@ namespace OgreDotNet
         }
 
         /// <summary>
+        /// Forgets the mesh of that name, if there is one.
+        /// </summary>
+        public void Remove(string name)
+        {
+            meshes.Remove(name);
+        }
+
+        /// <summary>
         /// Makes a plane mesh, replacing any mesh of the same name.
         /// </summary>
         public MeshPtr CreatePlane(string name, string groupName, Plane plane, float width, float height, int xsegments, int ysegments,
