@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
 using PelbeVex.Engine;
 using PelbeVex.Engine.Elements;
 using Xunit;
@@ -228,15 +226,10 @@ namespace Tests
         [Fact]
         public void ViewportParametersWithAnEmptyCameraKeepTheViewportsCamera()
         {
-            string[] log;
+            string[] log = null;
             // A failed lookup shows a MessageBox; closing it lets the test fail instead of waiting.
-            using (Timer closer = new Timer { Interval = 1000 })
-            {
-                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(form => form.Close());
-                closer.Start();
-                log = Demo.Run(Script("",
-                    "<setviewportparameters begintime='0.1'><viewport>viewport_screen</viewport><camera/><overlaysenabled>false</overlaysenabled></setviewportparameters>"));
-            }
+            Dialogs.CloseWhile(() => log = Demo.Run(Script("",
+                "<setviewportparameters begintime='0.1'><viewport>viewport_screen</viewport><camera/><overlaysenabled>false</overlaysenabled></setviewportparameters>")));
 
             Assert.Contains("camera='cam' background=(10, 20, 30) clear=True overlays=False", OgreLog.Line(log, "viewport", "OgreWindow"));
         }

@@ -79,16 +79,13 @@ namespace Tests
         [Fact]
         public void OggPlayerPlaysAgainWithoutAStopInBetween()
         {
-            bool dialog = false;
             OggPlayer player = new OggPlayer();
-            // A "Bass_Init error!" MessageBox would wait for a click: the timer closes it and notes it.
-            using (Timer closer = new Timer { Interval = 500 })
+            // A "Bass_Init error!" MessageBox would wait for a click.
+            bool dialog = Dialogs.CloseWhile(() =>
             {
-                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(form => { dialog = true; form.Close(); });
-                closer.Start();
                 player.PlayFile(0, Path.Combine(Demo.ProgramFolder, "music.ogg"));
                 player.PlayFile(0, Path.Combine(Demo.ProgramFolder, "music.ogg"));
-            }
+            });
             Assert.Equal((int)BASSErrorCode.BASS_OK, Bass.BASS_ErrorGetCode());
             player.Stop();
             Assert.False(dialog);

@@ -40,6 +40,25 @@ namespace Tests
         }
     }
 
+    internal static class Dialogs
+    {
+        /// <summary>
+        /// Runs the action, closing any modal form (a MessageBox) that it leaves waiting for a
+        /// click, so a test fails instead of hanging; tells whether it had to close one.
+        /// </summary>
+        public static bool CloseWhile(Action action)
+        {
+            bool closed = false;
+            using (Timer closer = new Timer { Interval = 500 })
+            {
+                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form.Modal).ToList().ForEach(form => { closed = true; form.Close(); });
+                closer.Start();
+                action();
+            }
+            return closed;
+        }
+    }
+
     internal static class OgreLog
     {
         /// <summary>
