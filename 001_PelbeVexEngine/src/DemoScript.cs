@@ -204,16 +204,14 @@ namespace PelbeVex.Engine
 			}
 		}
 		
-		// Returns true if done
+		// Returns false once the demo has ended
 		public bool AnimateFrame(float FrameTime)
 		{
 			// Time is pushed through the provider tree before the sequence runs, so animators see
 			// this frame's transformed time.
 			defaultTimeProvider.FeedTime(FrameTime);
 
-			bool result = mainSequence.AnimateFrame();
-
-			return result;
+			return mainSequence.AnimateFrame();
 		}
 	}
 }

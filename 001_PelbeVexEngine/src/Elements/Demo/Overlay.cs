@@ -101,13 +101,7 @@ namespace PelbeVex.Engine.Elements.Demo
             ogreRect.setCorners(rectLeft, rectTop, rectRigth, rectBottom);
             // A huge bounding box keeps the rectangle from ever being culled by the camera
             // frustum.
-            float minimum = -100000f * Vector3.UnitScale.x;
-            float minimum2 = -100000f * Vector3.UnitScale.y;
-            float minimum3 = -100000f * Vector3.UnitScale.z;
-            float maximum = 100000f * Vector3.UnitScale.x;
-            float maximum2 = 100000f * Vector3.UnitScale.y;
-            float maximum3 = 100000f * Vector3.UnitScale.z;
-            ogreRect.setBoundingBox(new AxisAlignedBox(new Vector3(minimum, minimum2, minimum3), new Vector3(maximum, maximum2, maximum3)));
+            ogreRect.setBoundingBox(new AxisAlignedBox(-100000f * Vector3.UnitScale, 100000f * Vector3.UnitScale));
             ogreRect.SetRenderQueueGroup(RenderQueueGroupID.RENDER_QUEUE_OVERLAY);
 
             if (hasMaterial)
