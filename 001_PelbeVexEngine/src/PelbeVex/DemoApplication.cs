@@ -72,19 +72,19 @@ namespace PelbeVex
 
             // Looked up by the fixed id "viewport_screen"; the script must define an element with
             // that id and it must be a Viewport.
-            PelbeVex.Engine.Elements.Scene.Viewport elm1 = (PelbeVex.Engine.Elements.Scene.Viewport)demoScript.GetElement("viewport_screen");
+            PelbeVex.Engine.Elements.Scene.Viewport screenViewport = (PelbeVex.Engine.Elements.Scene.Viewport)demoScript.GetElement("viewport_screen");
 
             // Applies the show and hide lists before animating the frame, in addition to the
             // listener calls from the render target.
-            elm1.event_PreRenderTargetUpdate(null);
+            screenViewport.event_PreRenderTargetUpdate(null);
 
-            bool stopFrames = demoScript.AnimateFrame(e.TimeSinceLastFrame);
+            bool continueDemo = demoScript.AnimateFrame(e.TimeSinceLastFrame);
 
-            elm1.event_PostRenderTargetUpdate(null);
+            screenViewport.event_PostRenderTargetUpdate(null);
 
             // Whatever the script returns decides whether rendering continues; false stops the
             // loop.
-            return stopFrames;
+            return continueDemo;
         }
 
 

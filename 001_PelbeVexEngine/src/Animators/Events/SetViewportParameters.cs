@@ -131,26 +131,26 @@ namespace PelbeVex.Engine.Animators.Events
 
                     // The lists are read from the first "show" child element; any further "show"
                     // elements are ignored.
-                    XmlNode showNodeList = xmlData.SelectSingleNode("child::show");
+                    XmlNode showNode = xmlData.SelectSingleNode("child::show");
 
-                    XmlNodeList showOverlayNodeLis = showNodeList.SelectNodes("child::overlay");
+                    XmlNodeList showNodes = showNode.SelectNodes("child::overlay");
 
                     // Arrays are sized from the node count, so an empty "show" block yields
                     // zero-length arrays rather than null.
-                    instance.showOverlayElementNames = new string[showOverlayNodeLis.Count];
+                    instance.showOverlayElementNames = new string[showNodes.Count];
                     int j = 0;
-                    foreach (XmlNode xmlNode1 in showOverlayNodeLis)
+                    foreach (XmlNode nameNode in showNodes)
                     {
-                        instance.showOverlayElementNames[j] = xmlNode1.InnerText;
+                        instance.showOverlayElementNames[j] = nameNode.InnerText;
                         j++;
                     }
 
-                    showOverlayNodeLis = showNodeList.SelectNodes("child::group");
-                    instance.showGroupElementNames = new string[showOverlayNodeLis.Count];
+                    showNodes = showNode.SelectNodes("child::group");
+                    instance.showGroupElementNames = new string[showNodes.Count];
                     j = 0;
-                    foreach (XmlNode xmlNode1 in showOverlayNodeLis)
+                    foreach (XmlNode nameNode in showNodes)
                     {
-                        instance.showGroupElementNames[j] = xmlNode1.InnerText;
+                        instance.showGroupElementNames[j] = nameNode.InnerText;
                         j++;
                     }
                 }
@@ -161,26 +161,26 @@ namespace PelbeVex.Engine.Animators.Events
 
                     // Same layout as "show": only the first "hide" child is read, with overlay and
                     // group names taken from its inner text.
-                    XmlNode hideNodeList = xmlData.SelectSingleNode("child::hide");
+                    XmlNode hideNode = xmlData.SelectSingleNode("child::hide");
 
-                    XmlNodeList hideOverlayNodeLis = hideNodeList.SelectNodes("child::overlay");
+                    XmlNodeList hideNodes = hideNode.SelectNodes("child::overlay");
 
-                    instance.hideOverlayElementNames = new string[hideOverlayNodeLis.Count];
+                    instance.hideOverlayElementNames = new string[hideNodes.Count];
                     int j = 0;
-                    foreach (XmlNode xmlNode1 in hideOverlayNodeLis)
+                    foreach (XmlNode nameNode in hideNodes)
                     {
-                        instance.hideOverlayElementNames[j] = xmlNode1.InnerText;
+                        instance.hideOverlayElementNames[j] = nameNode.InnerText;
                         j++;
                     }
 
-                    hideOverlayNodeLis = hideNodeList.SelectNodes("child::group");
-                    instance.hideGroupElementNames = new string[hideOverlayNodeLis.Count];
+                    hideNodes = hideNode.SelectNodes("child::group");
+                    instance.hideGroupElementNames = new string[hideNodes.Count];
 
                     j = 0;
 
-                    foreach (XmlNode xmlNode1 in hideOverlayNodeLis)
+                    foreach (XmlNode nameNode in hideNodes)
                     {
-                        instance.hideGroupElementNames[j] = xmlNode1.InnerText;
+                        instance.hideGroupElementNames[j] = nameNode.InnerText;
                         j++;
                     }
                 }

@@ -179,7 +179,7 @@ namespace PelbeVex.Engine.Elements.Demo
         /// Shared across all Animation instances so each created track gets a distinct handle; it
         /// increments once per Initialize.
         /// </summary>
-        private static ushort handler = 0;
+        private static ushort trackHandle = 0;
 
         // Public Properties
         public Scene.Group GroupElement
@@ -277,8 +277,8 @@ namespace PelbeVex.Engine.Elements.Demo
             }
 
             // If no target resolved, the track is created with a null node.
-            ogreTrack = ogreAnimation.CreateTrack(handler,ogreSceneNodeRef);
-            handler++;
+            ogreTrack = ogreAnimation.CreateTrack(trackHandle,ogreSceneNodeRef);
+            trackHandle++;
 
             foreach (AnimationKeyFrame aKeyFrame in keyFrames)
             {

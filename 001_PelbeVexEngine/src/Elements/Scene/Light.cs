@@ -151,7 +151,7 @@ namespace PelbeVex.Engine.Elements.Scene
             // scene nodes.
             ogreLight = OgreSceneMgr.CreateLight(Id);
             
-            //Iniciar sempre invshiseis
+            //Iniciar sempre invisíveis
             ogreLight.SetVisible(false);
 
             if (hasAttenuation)
