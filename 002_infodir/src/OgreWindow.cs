@@ -163,22 +163,22 @@ namespace infodir
 			//создание направленного луча для выделения объектов
 			mRayQ = mSceneManager.CreateRayQuery(new Ray());
 			//загрузка моделей уровней детализации
-			MeshPtr mesh3 = MeshManager.GetSingleton().Load("cylinder.mesh", 
+			MeshPtr cylinderMesh = MeshManager.GetSingleton().Load("cylinder.mesh", 
 			                                                ResourceGroupManager.DEFAULT_RESOURCE_GROUP_NAME);
-			MeshPtr mesh1 = MeshManager.GetSingleton().Load("sphere.mesh", 
+			MeshPtr sphereMesh = MeshManager.GetSingleton().Load("sphere.mesh", 
 		                                                  ResourceGroupManager.DEFAULT_RESOURCE_GROUP_NAME);
-			MeshPtr mesh2 = MeshManager.GetSingleton().Load("cone.mesh", 
+			MeshPtr coneMesh = MeshManager.GetSingleton().Load("cone.mesh", 
 			                                                ResourceGroupManager.DEFAULT_RESOURCE_GROUP_NAME);
 			// Manual LOD levels are separate meshes with their own materials, so every place that
 			// recolors an entity also walks getManualLodLevel.
-			mesh1.Get().CreateManualLodLevel(15.0f, "sphere_lod1.mesh");
-			mesh1.Get().CreateManualLodLevel(30.0f, "sphere_lod2.mesh");
- 			mesh3.Get().CreateManualLodLevel(10.0f, "cylinder_lod1.mesh");
+			sphereMesh.Get().CreateManualLodLevel(15.0f, "sphere_lod1.mesh");
+			sphereMesh.Get().CreateManualLodLevel(30.0f, "sphere_lod2.mesh");
+ 			cylinderMesh.Get().CreateManualLodLevel(10.0f, "cylinder_lod1.mesh");
  			// Both cylinder distances point to the same LOD mesh, so the cylinder has only one
  			// simplified look.
- 			mesh3.Get().CreateManualLodLevel(20.0f, "cylinder_lod1.mesh");
- 			mesh2.Get().CreateManualLodLevel(5.0f, "cone_lod1.mesh");
- 			mesh2.Get().CreateManualLodLevel(10.0f, "cone_lod2.mesh");
+ 			cylinderMesh.Get().CreateManualLodLevel(20.0f, "cylinder_lod1.mesh");
+ 			coneMesh.Get().CreateManualLodLevel(5.0f, "cone_lod1.mesh");
+ 			coneMesh.Get().CreateManualLodLevel(10.0f, "cone_lod2.mesh");
  			//добавление неба
 			mSceneManager.SetSkyBox(true, "skybox/Sahara", 100f, false);
 		}
@@ -294,10 +294,10 @@ namespace infodir
 			SceneNode BallNodes = sn.CreateChildSceneNode();
 			SceneNode newNode = sn.CreateChildSceneNode();
 			//создание центрального объекта
-			Entity cylinder = mRoot.GetSceneManager("ExampleSMInstance").CreateEntity("ball"+d.get_name,"sphere.mesh");
-			cylinder.SetMaterialName("diffuse_green");
-			for(uint i=0;i<cylinder.getNumManualLodLevels();i++){
-				cylinder.getManualLodLevel(i).SetMaterialName("diffuse_green");
+			Entity sphere = mRoot.GetSceneManager("ExampleSMInstance").CreateEntity("ball"+d.get_name,"sphere.mesh");
+			sphere.SetMaterialName("diffuse_green");
+			for(uint i=0;i<sphere.getNumManualLodLevels();i++){
+				sphere.getManualLodLevel(i).SetMaterialName("diffuse_green");
 			}
 			//задание изначального вращения обв. вектора дочерних объектов
 			axis = Quaternion.FromAngleAxis(ANGLE,new Vector3(0,0,1));
@@ -344,7 +344,7 @@ namespace infodir
 				float nextsize = (top - bot) * fil.getSize() / totalsize;
 				yleft -= nextsize;
 			}
-			BallNodes.AttachObject(cylinder);
+			BallNodes.AttachObject(sphere);
 			BallNodes.Pitch (-90);
 			BallNodes.Translate (new Vector3 (0, 2.9f, 0));
 		}
