@@ -287,7 +287,7 @@ namespace infodir
 			//для дерева
 			Quaternion axis;
 			Vector3 vec, newvec,pos;
-			float scale,c,divider,perspective;
+			float scale,c,divider;
 			Quaternion direct;
 			SceneNode ballNode;
 			float ANGLE = 5;
@@ -300,7 +300,7 @@ namespace infodir
 				sphere.getManualLodLevel(i).SetMaterialName("diffuse_green");
 			}
 			//задание изначального вращения обв. вектора дочерних объектов
-			axis = Quaternion.FromAngleAxis(ANGLE,new Vector3(0,0,1));
+			axis = Quaternion.FromAngleAxis(ANGLE,Vector3.UnitZ);
 			float yleft = top;//initial vertical coordinate of next BallNode
 			foreach(i_file e in files){
 				totalsize += e.getSize();
@@ -309,7 +309,7 @@ namespace infodir
 			// the share 0 that an empty file gets beside others. If files is empty the loop never runs.
 			totalsize = Math.Max(totalsize, 1);
 			foreach (i_file fil in files) {
-				vec = new Vector3 (0, 1, 0);
+				vec = Vector3.UnitY;
 				// yleft must stay in [-1, 1], or the square root gets a negative value and gives
 				// NaN.
 				pos = new Vector3(0,(float)Math.Sqrt(1-Math.Pow(yleft,2)),yleft);
@@ -318,7 +318,6 @@ namespace infodir
 				scale = (float)Math.Sqrt(fil.getSize ()/totalsize);
 				c = (float)Math.Sqrt(Math.Pow(scale,2)+1);
 				divider = 1.0f / c;
-				perspective = 1 / c;
 				//purpose of these three lines is to create one-meter-high sphere and then transform it into inscribed region
 				pos.Normalize();
 				pos*=divider;
@@ -409,11 +408,11 @@ namespace infodir
 				SceneNode snChild2 = sn.CreateChildSceneNode ();
 				// The child branch bends away in proportion to the other part's share, so the
 				// larger part bends less.
-				dtree (dirmax, beta, (float)(alfa * (f2 / totalSize)), 
+				dtree (dirmax, beta, alfa * (f2 / totalSize), 
 				       (float)Math.Sqrt(f1/totalSize), 2,snChild,0);
 				// The rest is passed with e = eps - f1; if that reaches 0 or below, it gets its
 				// own stem in the next call.
-				dtree (dirmin, beta, (float)(-alfa * (f1 / totalSize)), 
+				dtree (dirmin, beta, -alfa * (f1 / totalSize), 
 				       (float)Math.Sqrt (f2 / totalSize), 2, snChild2, eps - f1);
 			} else {
 				//генерация фруктов для листовой ветви
@@ -459,9 +458,9 @@ namespace infodir
 									}
 								}
 								selected = mSceneManager.GetEntity(
-									itr.Current.movable.GetName().ToString());
+									itr.Current.movable.GetName());
 								// Drops only the leading "dir" that dtree put before the path.
-								string dirname = itr.Current.movable.GetName().ToString().Substring(3);
+								string dirname = itr.Current.movable.GetName().Substring(3);
 								// Cuts at the last '$', which drops the counter that dtree added.
 								dirname = dirname.Remove(dirname.LastIndexOf('$'));
 								parentFrame.SetSelection(dirname);
@@ -480,9 +479,9 @@ namespace infodir
 										}
 									}
 									selected=mSceneManager.GetEntity
-										(itr.Current.movable.GetName().ToString());
+										(itr.Current.movable.GetName());
 									parentFrame.SetSelection(
-										itr.Current.movable.GetName().ToString().Substring(4));
+										itr.Current.movable.GetName().Substring(4));
 									selected.SetMaterialName("selected_fruit");
 									for(uint i=0;i<selected.getNumManualLodLevels();i++){
 										selected.getManualLodLevel(i).SetMaterialName("selected_fruit");
