@@ -145,7 +145,7 @@ namespace PelbeVex.Engine
 						throw new Element.NoRegisteredFactoryException(node.Name);
 					}
 					// Let the factory create the element
-					Element elementObj = (Element)factory.CreateElement(node);
+					Element elementObj = factory.CreateElement(node);
 
 					// We save special Elements in variables for easier access later
 					switch(elementObj.Id)
